@@ -1,0 +1,9 @@
+namespace Jaldenex
+{
+    public enum JaldenexStatus
+    {
+        NotInitialized,
+        LoggedOut,
+        LoggedIn
+    }
+}
