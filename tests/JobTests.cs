@@ -48,6 +48,16 @@ public class JobTests : Play
     }
 
     [Fact]
+    public void SplashTouchOnAnArrowThatHoldsTheScriptLoadsThePlayLevel()
+    {
+        new GameObject("Main Camera").AddComponent<Camera>();
+        Add<SplashArrowControl>("StartArrow", c => c.gameObject.AddComponent<BoxCollider2D>().size = new Vector2(1, 1));
+        Host.touches = new[] { new Touch { position = new Vector2(512, 384) } };
+        Host.Frame();
+        Assert.Equal(2, Application.loadedLevel);
+    }
+
+    [Fact]
     public void SplashTapOnStartArrowLoadsThePlayLevel()
     {
         var gestures = Add<TapScript>("Gestures");

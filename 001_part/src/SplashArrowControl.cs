@@ -26,7 +26,7 @@ public class SplashArrowControl : MonoBehaviour
             foreach (Touch touch in Input.touches)
             {
                 // Is this touch over our game object?.
-                if (myCollider2D == Physics2D.OverlapPoint(camera.ScreenToWorldPoint(touch.position)))
+                if (myCollider2D == Physics2D.OverlapPoint(Camera.main.ScreenToWorldPoint(touch.position)))
                 {
                     Application.LoadLevel(2);
                     // The sound is played after the load is requested.

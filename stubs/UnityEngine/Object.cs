@@ -123,6 +123,9 @@ namespace UnityEngine
     {
         public float orthographicSize = 5;
 
+        // The level's camera: the first object in the scene that holds one.
+        public static Camera main { get { return Host.objects.Where(o => o.active).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c); } }
+
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
             float unit = 2 * orthographicSize / Screen.height;
