@@ -83,7 +83,6 @@ namespace UnityEngine
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
 
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
     }
