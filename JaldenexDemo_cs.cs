@@ -185,9 +185,7 @@ public class JaldenexDemo_cs : MonoBehaviour
   // Formats message with timestamp.
   private string FormatMessage(string format, params object[] args){
     string message = String.Format(format, args);
-    string formattedMessage = String.Format("{0}: {1}", CurrentTimestamp(), message);
-
-    return formattedMessage;
+    return String.Format("{0}: {1}", CurrentTimestamp(), message);
   }
 
   #endregion
@@ -228,8 +226,7 @@ public class JaldenexDemo_cs : MonoBehaviour
     // Event should be processed if EventTimespan time elapsed after the first hit.
     public bool ShouldFire(){
       // The comparison is inclusive, so exactly 0.4 s already fires.
-      bool eventShouldFire = DateTime.Now - eventStart >= EventTimespan;
-      return eventShouldFire;
+      return DateTime.Now - eventStart >= EventTimespan;
     }
   }
 

@@ -27,16 +27,14 @@ namespace Jaldenex
         {
             var dir = System.IO.Path.Combine(UnityEngine.Application.persistentDataPath, TempDir);
             var filename = String.Format("{0}{1}", CurrentTimestamp(), extension);
-            var path = System.IO.Path.Combine(dir, filename);
-            return path;
+            return System.IO.Path.Combine(dir, filename);
         }
 
         private static string CurrentTimestamp()
         {
-            var timestamp = DateTime.Now;
             // Resolution is a ten-thousandth of a second, so two files with one extension made
             // within that time share a path.
-            return timestamp.ToString("yyyyMMdd-HHmmssffff");
+            return DateTime.Now.ToString("yyyyMMdd-HHmmssffff");
         }
 
         public void Dispose()
