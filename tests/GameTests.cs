@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests : Play
+public class GameTests : Play
 {
     // Each tap, a frame after the last, shows the next value and plays the sound.
     static void Cycle<T>(Component script, Func<T> shown, params T[] expected)
